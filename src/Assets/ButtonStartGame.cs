@@ -1,0 +1,13 @@
+using UnityEngine;
+
+
+	public class ButtonStartGame : MonoBehaviour {
+
+
+	public void StartGame(){
+
+		Application.LoadLevel("Level1");
+
+		}
+
+	}

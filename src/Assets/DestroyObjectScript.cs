@@ -1,0 +1,23 @@
+using UnityEngine;
+
+
+	public class DestroyObjectScript : MonoBehaviour {
+
+
+	public DestroyObjectScript(){}
+ 
+	public void UnactiveObject(){
+
+		gameObject.SetActive(false);
+
+		}
+
+
+	public void ActiveObject(){
+
+		gameObject.SetActive(true);
+
+	}
+
+
+	}

@@ -1,0 +1,14 @@
+using UnityEngine;
+
+
+	public class DontDestroy : MonoBehaviour {
+
+		public DontDestroy(){}
+
+
+		private void Start() {
+
+		DontDestroyOnLoad(gameObject);
+
+		}
+}

@@ -1,0 +1,26 @@
+using UnityEngine;
+using System.Collections;
+
+public class EndGameScript : MonoBehaviour {
+
+	public EndGameScript(){}
+
+
+	private void Start() {
+
+		StartCoroutine(EndToTitle());
+
+	}
+
+	private IEnumerator EndToTitle() {
+
+
+		GameObject.FindGameObjectWithTag("GM").GetComponent<AudioSource>().Stop();
+
+		yield  return new WaitForSeconds(6.5f);
+		Application.LoadLevel("TitleScreen");
+		}
+
+
+
+}
