@@ -19,11 +19,18 @@ public class SoundsPlayerControl : MonoBehaviour {
 		if (col.gameObject.tag == "Leaf")
 		{
 			leafPickup.Play();
+			FindObjectOfType<WeedCountControl>().weedLeft -= 1;
+			col.gameObject.GetComponent<DestroyObjectScript>().UnactiveObject();
 		}
 		
 		if (col.gameObject.tag == "Special")
 		{
 			StartCoroutine(SpecialBonus());
+			foreach (GameObject enemy in GameObject.FindGameObjectsWithTag("Enemy"))
+			{
+				enemy.GetComponent<EnemyKillPlayer>().StartSpecialFunction();
+			}
+			col.gameObject.GetComponent<DestroyObjectScript>().UnactiveObject();
 		}
 	}
 	
