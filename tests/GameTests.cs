@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 // The engine stand-in is static: one test at a time, each on a fresh engine.
@@ -49,6 +50,59 @@ public class GameTests {
 	}
 
 	[Fact]
+	public void Job3_TapControlChosenOnTheTitle_SavedAndEnabledInTheLevel(){
+		NewGame("wait 3.5", "click ButtonPoint");
+		ButtonSelectPoint point = GameObject.Find("ButtonPoint").GetComponent<ButtonSelectPoint>();
+		Assert.Same(point.pointOn, point.swap.sprite);
+		Assert.Same(point.joystickOff, GameObject.Find("ButtonJoystick").GetComponent<ButtonSelectTouchJoystick>().swap.sprite);
+		Assert.Equal(1, PlayerPrefs.GetFloat("ControlModePoint"));
+		Run("click ButtonStart");
+		Assert.True(Player.GetComponent<NavAgentPlayerScript>().enabled);
+		Assert.False(Player.GetComponent<Joystick2DScript>().enabled);
+	}
+
+	[Fact]
+	public void Preferences_JoystickWhenNothingIsSaved_ChoicesReadBackAtTheNextStart(){
+		NewGame("wait 3.5");
+		Assert.Equal(1, GM<GMControlModeSelect>().touchJoystick);
+		Assert.Equal(0, GM<GMControlModeSelect>().pointTouch);
+		Run("click ButtonPoint", "click ButtonMute");
+		Game.Start();
+		Assert.EndsWith("sound off", Run("wait 3.5"));
+		Assert.Equal(0, GM<GMControlModeSelect>().touchJoystick);
+		Assert.Equal(1, GM<GMControlModeSelect>().pointTouch);
+	}
+
+	[Fact]
+	public void Job4_MuteSwapsTheSpriteAndPausesTheListener_NoMusicThen(){
+		Assert.EndsWith("sound off", NewGame("wait 3.5", "click ButtonMute"));
+		MuteSoundsButton mute = GameObject.Find("ButtonMute").GetComponent<MuteSoundsButton>();
+		Assert.Same(mute.Off, mute.GetComponent<Image>().sprite);
+		Assert.Equal(1, GM<GMSoundControl>().mutedGM);
+		Assert.EndsWith("sound off", Run("click ButtonStart"));
+		Assert.False(GM<AudioSource>().isPlaying);
+		Assert.EndsWith("sound on", Run("click ButtonMute"));
+	}
+
+	[Fact]
+	public void Job5_JoystickMovesThePlayerFacingTheWayItGoes(){
+		NewGame("wait 3.5", "click ButtonStart");
+		Assert.Contains("player 2.00 -1.25", Run("stick 1 0", "wait 1"));
+		Animator anim = Player.GetComponentInChildren<Animator>();
+		Assert.Equal(-1, Player.localScale.x);
+		Assert.True(anim.GetBool("isMoving"));
+		Assert.Equal(Quaternion.Euler(90, 0, 0), anim.transform.rotation);
+		Assert.Contains("player 2.00 -1.25", Run("stick 0 0", "wait 0.1"));
+		Assert.False(anim.GetBool("isMoving"));
+	}
+
+	[Fact]
+	public void Job6_TapWalksThePlayerToThePoint(){
+		NewGame("wait 3.5", "click ButtonPoint", "click ButtonStart");
+		Assert.Contains("player 4.00 -1.24", Run("tap 1176 473", "wait 2.5"));
+	}
+
+	[Fact]
 	public void Job7_EnemiesChaseThePlayer_AndFleeWhileDirectionIsMinus1(){
 		NewGame("wait 3.5", "click ButtonStart");
 		Transform enemy = Named("Enemy3");
@@ -59,6 +113,31 @@ public class GameTests {
 		before = Distance(enemy);
 		Run("wait 0.5");
 		Assert.True(Distance(enemy) > before);
+	}
+
+	[Fact]
+	public void Job8_CaughtCostsALifeAndItsIcon_AllBackToTheStart_EnemiesOutOneASecond(){
+		NewGame("wait 3.5", "click ButtonStart");
+		Assert.Contains("lives 2", Touch(Named("Enemy1")));
+		Assert.Contains("player 0.00 -1.25", Run("wait 1.6"));
+		Assert.Null(GameObject.Find("Life1"));
+		Assert.NotNull(GameObject.Find("Life2"));
+		foreach (GameObject enemy in GameObject.FindGameObjectsWithTag("Enemy")){
+			Assert.Equal(new Vector3(-0.1f, 0, 0), enemy.transform.position);
+			Assert.False(enemy.GetComponent<NavAgentScript>().enabled);
+		}
+		Run("wait 1");
+		Assert.True(Named("Enemy1").GetComponent<NavAgentScript>().enabled);
+		Assert.False(Named("Enemy2").GetComponent<NavAgentScript>().enabled);
+	}
+
+	[Fact]
+	public void LastLife_EndsTheGameOnTheTitle_NextGameHas3Lives(){
+		NewGame("wait 3.5", "click ButtonStart");
+		GM<GMLifesScript>().lifes = 0;
+		Touch(Named("Enemy1"));
+		Assert.StartsWith("TitleScreen |", Run("wait 1.6"));
+		Assert.Contains("lives 3", Run("click ButtonStart"));
 	}
 
 	[Fact]
@@ -93,5 +172,70 @@ public class GameTests {
 		Assert.Contains("Level2 | player 0.00 -1.25 | lives 3 | weed 98 ", Run("wait 0.04"));
 		for (int level = 3; level <= 5; level++) Assert.StartsWith("Level" + level + " |", ClearLevel());
 		Assert.StartsWith("EndGame |", ClearLevel());
+	}
+
+	[Fact]
+	public void Job11_EndScreenStopsTheMusic_TitleAfter6_5s(){
+		NewGame("wait 3.5", "click ButtonStart");
+		for (int level = 1; level <= 5; level++) ClearLevel();
+		Assert.False(GM<AudioSource>().isPlaying);
+		Assert.StartsWith("EndGame |", Run("wait 6.4"));
+		Assert.StartsWith("TitleScreen |", Run("wait 0.2"));
+	}
+
+	[Fact]
+	public void Job12_PauseFreezesTheGame_ResumeGivesBackTheJoystick(){
+		NewGame("wait 3.5", "click ButtonStart");
+		Vector3 enemy = Named("Enemy1").position;
+		Assert.Contains("player 0.00 -1.25 | lives 3 | weed 100 | paused", Run("click ButtonPause", "stick 1 0", "wait 1"));
+		Assert.Equal(enemy, Named("Enemy1").position);
+		Assert.False(Named("Enemy1").GetComponent<NavAgentScript>().enabled);
+		Assert.Null(GameObject.Find("CNControl"));
+		Assert.Contains("running", Run("stick 0 0", "click ButtonResume"));
+		Assert.True(Player.GetComponent<Joystick2DScript>().enabled);
+		Assert.NotNull(GameObject.Find("CNControl"));
+		Assert.Contains("player 2.0", Run("stick 1 0", "wait 1"));
+	}
+
+	[Fact]
+	public void Resume_GivesBackTheTapControlWhenThatIsTheChoice(){
+		NewGame("wait 3.5", "click ButtonPoint", "click ButtonStart", "click ButtonPause", "click ButtonResume");
+		Assert.True(Player.GetComponent<NavAgentPlayerScript>().enabled);
+		Assert.True(Player.GetComponent<NavMeshAgent>().enabled);
+		Assert.False(Player.GetComponent<Joystick2DScript>().enabled);
+	}
+
+	[Fact]
+	public void Job13_RestartGivesTheSameLevelAfreshWith3Lives(){
+		NewGame("wait 3.5", "click ButtonStart");
+		Touch(GameObject.FindGameObjectWithTag("Leaf").transform);
+		Assert.Contains("lives 2 | weed 99", Touch(Named("Enemy1")));
+		Assert.Equal("Level1 | player 0.00 -1.25 | lives 3 | weed 100 | running | sound on", Run("click ButtonPause", "click ButtonRestart"));
+	}
+
+	[Fact]
+	public void Job14_TunnelsCarryPlayerAndEnemiesToTheOtherEnd_NotALeaf(){
+		NewGame("wait 3.5", "click ButtonStart");
+		Assert.Contains("player 4.50 5.30", Touch(Named("TunnelDown")));
+		Transform enemy = Named("Enemy1"), leaf = GameObject.FindGameObjectWithTag("Leaf").transform;
+		enemy.position = leaf.position = Named("TunnelUp").position;
+		Run("wait 0.02");
+		Assert.Equal(-5.5f, enemy.position.z, 1);
+		Assert.Equal(new Vector3(4.5f, 0, 6), leaf.position);
+	}
+
+	[Fact]
+	public void Job15_CameraKeeps16To9_LetterboxOn4To3_PillarboxOn21To9(){
+		NewGame("wait 3.5");
+		Screen.width = 1024;
+		Screen.height = 768;
+		Run("click ButtonStart");
+		Assert.Equal(new Rect { x = 0, y = 0.125f, width = 1, height = 0.75f }, Camera.main.rect);
+		Screen.width = 2520;
+		Screen.height = 1080;
+		Run("click ButtonPause", "click ButtonRestart");
+		Assert.Equal(0.119f, Camera.main.rect.x, 3);
+		Assert.Equal(0.762f, Camera.main.rect.width, 3);
+		Assert.Equal(1, Camera.main.rect.height);
 	}
 }
