@@ -143,7 +143,7 @@ public static class Game {
 		player.AddComponent<SoundsPlayerControl>();
 		player.AddComponent<NavAgentPlayerScript>();
 		Joystick2DScript move = player.AddComponent<Joystick2DScript>();
-		move.movementSpeed = 100;
+		move.movementSpeed = 2;
 		AddSprite(player);
 
 		GameObject control = Make("CNControl", "CNControl", 0, 0);

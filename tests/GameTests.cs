@@ -94,6 +94,10 @@ public class GameTests {
 		Assert.Equal(Quaternion.Euler(90, 0, 0), anim.transform.rotation);
 		Assert.Contains("player 2.00 -1.25", Run("stick 0 0", "wait 0.1"));
 		Assert.False(anim.GetBool("isMoving"));
+		// The same second at half the frame rate covers the same ground.
+		Run("stick 0 1");
+		for (int frame = 0; frame < 25; frame++) Engine.Frame(0.04f);
+		Assert.Contains("player 2.00 0.75", Run("stick 0 0"));
 	}
 
 	[Fact]

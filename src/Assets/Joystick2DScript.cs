@@ -59,7 +59,7 @@ using CodeStage.AntiCheat.ObscuredTypes;
 
 		private void CommonMovementMethod(Vector3 movement){
 
-			myBody.velocity = movement.normalized * movementSpeed * Time.deltaTime;
+			myBody.velocity = movement.normalized * movementSpeed;
 
 		}
 
