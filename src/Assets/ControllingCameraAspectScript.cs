@@ -2,8 +2,6 @@ using UnityEngine;
 
 public class ControllingCameraAspectScript : MonoBehaviour {
 
-	public ControllingCameraAspectScript(){}
-	
 	void Start(){
 
 		float targetAspect = 16.0f / 9.0f;

@@ -4,8 +4,6 @@ using UnityEngine;
 	public class DestroyObjectScript : MonoBehaviour {
 
 
-	public DestroyObjectScript(){}
- 
 	public void UnactiveObject(){
 
 		gameObject.SetActive(false);

@@ -3,8 +3,6 @@ using UnityEngine;
 
 	public class DontDestroy : MonoBehaviour {
 
-		public DontDestroy(){}
-
 
 		private void Start() {
 

@@ -3,8 +3,6 @@ using System.Collections;
 
 public class EndGameScript : MonoBehaviour {
 
-	public EndGameScript(){}
-
 
 	private void Start() {
 

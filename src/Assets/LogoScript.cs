@@ -3,8 +3,6 @@ using System.Collections;
 
 public class LogoScript : MonoBehaviour {
 
-	public LogoScript(){}
-	
 	private void Start() {
 		
 		StartCoroutine(LogoToTitle());
