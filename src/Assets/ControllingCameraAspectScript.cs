@@ -6,7 +6,7 @@ public class ControllingCameraAspectScript : MonoBehaviour {
 
 		float targetAspect = 16.0f / 9.0f;
 
-		float windowaspect = (float)Screen.width / (float)Screen.height;
+		float windowaspect = (float)Screen.width / Screen.height;
 
 		float scaleheight = windowaspect / targetAspect;
 

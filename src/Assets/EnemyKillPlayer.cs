@@ -68,9 +68,7 @@ public class EnemyKillPlayer : MonoBehaviour {
 
 			player.GetComponent<ParticleSystem>().Play();
 
-			GMLifesScript gmLifesScript = GameObject.FindGameObjectWithTag("GM").GetComponent<GMLifesScript>();
-
-			gmLifesScript.lifes -= 1;
+			GameObject.FindGameObjectWithTag("GM").GetComponent<GMLifesScript>().lifes -= 1;
 
 			killPlayer.Play();
 
