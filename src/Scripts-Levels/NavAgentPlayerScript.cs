@@ -20,7 +20,7 @@ public class NavAgentPlayerScript : MonoBehaviour {
 		myBody = GetComponent<NavMeshAgent>();
 	}
 	
-	bool flag = false;
+	bool hasEndPoint = false;
 	Vector3 endPoint;
 	float yAxis;
 
@@ -55,12 +55,12 @@ public class NavAgentPlayerScript : MonoBehaviour {
 			
 			if (Physics.Raycast(ray, out hit))
 			{
-				flag = true;
+				hasEndPoint = true;
 				endPoint = hit.point;
 				endPoint.y = yAxis;
 			}
 		}
-		if (flag)
+		if (hasEndPoint)
 		{
 			if(!Mathf.Approximately(gameObject.transform.position.magnitude,endPoint.magnitude))
 			{
@@ -69,11 +69,11 @@ public class NavAgentPlayerScript : MonoBehaviour {
 			}
 		}
 
-		if (flag)
+		if (hasEndPoint)
 		{
 			if(Mathf.Approximately(gameObject.transform.position.magnitude,endPoint.magnitude))
 			{
-				flag = false;
+				hasEndPoint = false;
 			}
 		}
 	}
