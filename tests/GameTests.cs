@@ -36,7 +36,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void Job1_LogoThenTitleAfter3s_GMKept(){
+	public void LogoThenTitleAfter3s_GMKept(){
 		Assert.StartsWith("Logo |", NewGame("wait 2.9"));
 		GameObject gm = GameObject.FindGameObjectWithTag("GM");
 		Assert.StartsWith("TitleScreen |", Run("wait 0.2"));
@@ -44,13 +44,13 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void Job2_StartGivesLevel1With3LivesAndMusic(){
+	public void StartGivesLevel1With3LivesAndMusic(){
 		Assert.Equal("Level1 | player 0.00 -1.25 | lives 3 | weed 100 | running | sound on", NewGame("wait 3.5", "click ButtonStart"));
 		Assert.True(GM<AudioSource>().isPlaying);
 	}
 
 	[Fact]
-	public void Job3_TapControlChosenOnTheTitle_SavedAndEnabledInTheLevel(){
+	public void TapControlChosenOnTheTitle_SavedAndEnabledInTheLevel(){
 		NewGame("wait 3.5", "click ButtonPoint");
 		ButtonSelectPoint point = GameObject.Find("ButtonPoint").GetComponent<ButtonSelectPoint>();
 		Assert.Same(point.pointOn, point.swap.sprite);
@@ -74,7 +74,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void Job4_MuteSwapsTheSpriteAndPausesTheListener_NoMusicThen(){
+	public void MuteSwapsTheSpriteAndPausesTheListener_NoMusicThen(){
 		Assert.EndsWith("sound off", NewGame("wait 3.5", "click ButtonMute"));
 		MuteSoundsButton mute = GameObject.Find("ButtonMute").GetComponent<MuteSoundsButton>();
 		Assert.Same(mute.Off, mute.GetComponent<Image>().sprite);
@@ -85,7 +85,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void Job5_JoystickMovesThePlayerFacingTheWayItGoes(){
+	public void JoystickMovesThePlayerFacingTheWayItGoes(){
 		NewGame("wait 3.5", "click ButtonStart");
 		Assert.Contains("player 2.00 -1.25", Run("stick 1 0", "wait 1"));
 		Animator anim = Player.GetComponentInChildren<Animator>();
@@ -101,13 +101,13 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void Job6_TapWalksThePlayerToThePoint(){
+	public void TapWalksThePlayerToThePoint(){
 		NewGame("wait 3.5", "click ButtonPoint", "click ButtonStart");
 		Assert.Contains("player 4.00 -1.24", Run("tap 1176 473", "wait 2.5"));
 	}
 
 	[Fact]
-	public void Job7_EnemiesChaseThePlayer_AndFleeWhileDirectionIsMinus1(){
+	public void EnemiesChaseThePlayer_AndFleeWhileDirectionIsMinus1(){
 		NewGame("wait 3.5", "click ButtonStart");
 		Transform enemy = Named("Enemy3");
 		float before = Distance(enemy);
@@ -120,7 +120,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void Job8_CaughtCostsALifeAndItsIcon_AllBackToTheStart_EnemiesOutOneASecond(){
+	public void CaughtCostsALifeAndItsIcon_AllBackToTheStart_EnemiesOutOneASecond(){
 		NewGame("wait 3.5", "click ButtonStart");
 		Assert.Contains("lives 2", Touch(Named("Enemy1")));
 		Assert.Contains("player 0.00 -1.25", Run("wait 1.6"));
@@ -145,7 +145,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void Job9_PickupMakesEnemiesFlashAndFlee_AFlashingEnemyTouchedDiesAndComesBack(){
+	public void PickupMakesEnemiesFlashAndFlee_AFlashingEnemyTouchedDiesAndComesBack(){
 		NewGame("wait 3.5", "click ButtonStart");
 		GameObject special = GameObject.FindGameObjectWithTag("Special");
 		Transform enemy = Named("Enemy3");
@@ -166,7 +166,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void Job10_EachLeafCountsDown_ClearedLevelsLeadToTheEndScreen(){
+	public void EachLeafCountsDown_ClearedLevelsLeadToTheEndScreen(){
 		NewGame("wait 3.5", "click ButtonStart");
 		GameObject[] leaves = GameObject.FindGameObjectsWithTag("Leaf");
 		for (int i = 0; i < leaves.Length; i++){
@@ -179,7 +179,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void Job11_EndScreenStopsTheMusic_TitleAfter6_5s(){
+	public void EndScreenStopsTheMusic_TitleAfter6_5s(){
 		NewGame("wait 3.5", "click ButtonStart");
 		for (int level = 1; level <= 5; level++) ClearLevel();
 		Assert.False(GM<AudioSource>().isPlaying);
@@ -188,7 +188,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void Job12_PauseFreezesTheGame_ResumeGivesBackTheJoystick(){
+	public void PauseFreezesTheGame_ResumeGivesBackTheJoystick(){
 		NewGame("wait 3.5", "click ButtonStart");
 		Vector3 enemy = Named("Enemy1").position;
 		Assert.Contains("player 0.00 -1.25 | lives 3 | weed 100 | paused", Run("click ButtonPause", "stick 1 0", "wait 1"));
@@ -210,7 +210,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void Job13_RestartGivesTheSameLevelAfreshWith3Lives(){
+	public void RestartGivesTheSameLevelAfreshWith3Lives(){
 		NewGame("wait 3.5", "click ButtonStart");
 		Touch(GameObject.FindGameObjectWithTag("Leaf").transform);
 		Assert.Contains("lives 2 | weed 99", Touch(Named("Enemy1")));
@@ -218,7 +218,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void Job14_TunnelsCarryPlayerAndEnemiesToTheOtherEnd_NotALeaf(){
+	public void TunnelsCarryPlayerAndEnemiesToTheOtherEnd_NotALeaf(){
 		NewGame("wait 3.5", "click ButtonStart");
 		Assert.Contains("player 4.50 5.30", Touch(Named("TunnelDown")));
 		Transform enemy = Named("Enemy1"), leaf = GameObject.FindGameObjectWithTag("Leaf").transform;
@@ -229,7 +229,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void Job15_CameraKeeps16To9_LetterboxOn4To3_PillarboxOn21To9(){
+	public void CameraKeeps16To9_LetterboxOn4To3_PillarboxOn21To9(){
 		NewGame("wait 3.5");
 		Screen.width = 1024;
 		Screen.height = 768;
